@@ -9,6 +9,10 @@ public class BeattleEvent: UnityEvent<int>{}
 
 public class LetterPage : MonoBehaviour
 {
+    /// <summary>
+    /// The horizontal pages; the chosen letter's flag shows on the letter page.
+    /// </summary>
+    public enum Pages { PAGE_FLAG = 2 }
     
     [HideInInspector]
     public bool _isBeattle;
