@@ -199,6 +199,8 @@ public class Scenes
         page.badges = badges;
         page.data = statics.data = data.Letters;
         map.Letter = badges.page = page;
+        page.UnlockCurrentCap.AddListener(() => pages.SetPage(1));
+        page.UnlockCurrentCap.AddListener(badges.UnlockCap);
         page.MainSound = Sounds(Make("LetterSounds", lp.transform, 0, 0, 0, 0), "tap", "swipe", "win", "wrong", "magnet", "scratch", "shutter", "beetle achievement", "achievement");
         statics.NextButtonLetter = Label("NextLetter", Press("NextBtn", lp.transform, 300, 0, () => main.ShowInterstitial()).transform, 0, 0);
         statics.PrevButtonLetter = Label("PrevLetter", Press("PrevBtn", lp.transform, -300, 0, () => page.PrevLetter()).transform, 0, 0);

@@ -77,6 +77,9 @@ public class BadgetControl : MonoBehaviour
             bool unlocked = SGamePackageSave.GetInstance().m_PageStatus[27 * lang + index] == SGamePackageSave.PageStatus.COMPLETED;                        
             tempBadgeImage.overrideSprite = unlocked ? data.BadgetActive : data.BadgetInactive;
 
+            if (data.OnlySpanish == true)
+                _spanishOnlyBadge = tempBadge;
+
             if (data.OnlySpanish == true && SGamePackageSave.GetInstance().m_IsEnglishMode == true)
             {
                 // Only one Spanish-only badge is remembered; if several were flagged, only the
