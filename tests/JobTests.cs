@@ -20,7 +20,7 @@ public class JobTests
             Assert.Equal(0, QualitySettings.vSyncCount);
             Assert.False(Input.multiTouchEnabled);
             Assert.Equal(1, Engine.LoadedScene);
-            Assert.Equal("badge B on", Play.Get<Transform>("B").GetChild(0).GetComponent<Image>().overrideSprite.name);
+            Assert.Equal("badge B on", Play.Badge("B"));
         }
     }
 
@@ -125,7 +125,7 @@ public class JobTests
             Assert.Equal(1, Play.Get<PageSnapRect>("Pages").GetPage());
             Assert.True(Play.Save.m_CapsStatus[Spanish + C]);
             Assert.True(Play.Shown("UnlockParticles") && !Play.Shown("BadgesBack"));
-            Assert.Equal("badge C on", Play.Get<Transform>("C").GetChild(0).GetComponent<Image>().overrideSprite.name);
+            Assert.Equal("badge C on", Play.Badge("C"));
             play.Do("wait 4.6");
             Assert.True(Play.Shown("BadgesBack") && !Play.Shown("UnlockParticles"));
             Assert.Equal(2, Play.Get<PageSnapRect>("Pages").GetPage());

@@ -68,6 +68,11 @@ public class Play : System.IDisposable
         return Get<Image>(name).overrideSprite.name;
     }
 
+    public static string Badge(string name)
+    {
+        return Get<Transform>(name).GetChild(0).GetComponent<Image>().overrideSprite.name;
+    }
+
     public static string Text(string name)
     {
         return Get<Text>(name).text;
