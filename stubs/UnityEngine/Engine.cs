@@ -43,11 +43,6 @@ namespace UnityEngine
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
         /// <summary>
-        /// Every object of the loaded scene, in the order they were made.
-        /// </summary>
-        public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
-
-        /// <summary>
         /// Unloads the scene (OnDisable, OnDestroy), builds the one registered at index, then wakes
         /// its active objects: Awake and OnEnable, parents before children.
         /// </summary>
