@@ -1,19 +1,9 @@
-// Stands in for the Unity engine (not rebuilt here): sound and animation, printed as they play.
+// Stands in for the Unity engine (not rebuilt here): a sound player that prints what plays.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
 namespace UnityEngine
 {
-    public class AudioClip : Object
-    {
-        public float length;
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-        {
-            return new AudioClip { name = name, length = (float)lengthSamples / frequency };
-        }
-    }
-
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
@@ -21,26 +11,5 @@ namespace UnityEngine
         public void Play() { Debug.Log("sound: " + (clip ? clip.name : "none")); }
         public void PlayOneShot(AudioClip once) { Debug.Log("sound: " + once.name); }
         public void Stop() { }
-    }
-
-    public class Animator : Behaviour
-    {
-        readonly List<KeyValuePair<string, KeyValuePair<float, UnityAction>>> events = new List<KeyValuePair<string, KeyValuePair<float, UnityAction>>>();
-
-        /// <summary>
-        /// Attaches what a state's clip does at a time into it (the scene's part).
-        /// </summary>
-        public void AddEvent(string state, float time, UnityAction what)
-        {
-            events.Add(new KeyValuePair<string, KeyValuePair<float, UnityAction>>(state, new KeyValuePair<float, UnityAction>(time, what)));
-        }
-
-        public void Play(string stateName)
-        {
-            Debug.Log("animation: " + stateName);
-            foreach (var e in events)
-                if (e.Key == stateName)
-                    Engine.Schedule(null, null, e.Value.Value, e.Value.Key, -1);
-        }
     }
 }

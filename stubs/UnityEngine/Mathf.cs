@@ -1,4 +1,4 @@
-// Stands in for the Unity engine (not rebuilt here): float maths and chance.
+// Stands in for the Unity engine (not rebuilt here): float maths.
 namespace UnityEngine
 {
     public static class Mathf
@@ -24,13 +24,5 @@ namespace UnityEngine
             float d = Repeat(target - current, 360);
             return d > 180 ? d - 360 : d;
         }
-    }
-
-    public static class Random
-    {
-        static readonly System.Random source = new System.Random();
-
-        public static int Range(int min, int max) { return source.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
     }
 }

@@ -36,8 +36,4 @@ namespace UnityEngine
             return new Coroutine();
         }
     }
-
-    public class Coroutine
-    {
-    }
 }

@@ -1,5 +1,4 @@
-// Stands in for the Unity engine (not rebuilt here): a UI transform. The anchored position is
-// the local position from the parent's pivot.
+// Stands in for the Unity engine (not rebuilt here): a UI transform.
 namespace UnityEngine
 {
     public class RectTransform : Transform
@@ -24,25 +23,6 @@ namespace UnityEngine
         public Rect rect
         {
             get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
-        }
-    }
-
-    /// <summary>
-    /// For a screen-space canvas: world positions are screen pixels, so the camera is not used.
-    /// </summary>
-    public static class RectTransformUtility
-    {
-        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
-        {
-            localPoint = Transform.Rotate((Vector3)screenPoint - rect.position, -rect.eulerAngles.z);
-            return true;
-        }
-
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
-        {
-            Vector2 p;
-            ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out p);
-            return rect.rect.Contains(p);
         }
     }
 }

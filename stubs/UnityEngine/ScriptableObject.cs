@@ -1,4 +1,4 @@
-// Stands in for the Unity engine (not rebuilt here): an asset, cameras and canvases.
+// Stands in for the Unity engine (not rebuilt here): an asset.
 namespace UnityEngine
 {
     public class ScriptableObject : Object
@@ -9,14 +9,5 @@ namespace UnityEngine
             asset.name = typeof(T).Name;
             return asset;
         }
-    }
-
-    public class Camera : Behaviour
-    {
-    }
-
-    public class Canvas : Behaviour
-    {
-        public Camera worldCamera;
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine (not rebuilt here): textures with real pixels, and sprites.
+// Stands in for the Unity engine (not rebuilt here): a texture with real pixels.
 namespace UnityEngine
 {
     public enum TextureFormat
@@ -47,13 +47,5 @@ namespace UnityEngine
         }
 
         public void Apply() { }
-    }
-
-    public class Sprite : Object
-    {
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            return new Sprite { name = texture.name };
-        }
     }
 }

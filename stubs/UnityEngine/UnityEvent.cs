@@ -4,19 +4,8 @@ using System.Collections.Generic;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
+
     public delegate void UnityAction<T0>(T0 arg0);
-
-    public abstract class UnityEventBase
-    {
-        internal List<System.Delegate> calls = new List<System.Delegate>();
-
-        internal UnityEventBase Copy()
-        {
-            var copy = (UnityEventBase)MemberwiseClone();
-            copy.calls = new List<System.Delegate>(calls);
-            return copy;
-        }
-    }
 
     public class UnityEvent : UnityEventBase
     {

@@ -1,0 +1,11 @@
+// Stands in for the Google Mobile Ads service (not rebuilt here): an ad loads at once; the banner is
+// printed as it shows and hides; a shown interstitial closes at once and says so by its event.
+using System;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest
+    {
+    }
+}

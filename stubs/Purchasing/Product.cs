@@ -1,0 +1,15 @@
+// Stands in for the Unity IAP store (not rebuilt here). It answers unpaid: every purchase asked
+// for ends as failed, and no price or receipt is made up. Only a test's own call to the
+// listener's ProcessPurchase can complete one.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace UnityEngine.Purchasing
+{
+    public class Product
+    {
+        public string id;
+        public ProductMetadata metadata = new ProductMetadata();
+        public bool hasReceipt;
+    }
+}

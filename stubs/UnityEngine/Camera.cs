@@ -1,0 +1,7 @@
+// Stands in for the Unity engine (not rebuilt here): a camera.
+namespace UnityEngine
+{
+    public class Camera : Behaviour
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stands in for the Unity engine (not rebuilt here): an editor attribute, which does nothing here.
+using System;
+
+namespace UnityEngine
+{
+    public class CreateAssetMenuAttribute : Attribute
+    {
+        public string fileName;
+        public string menuName;
+        public int order;
+    }
+}

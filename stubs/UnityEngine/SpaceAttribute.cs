@@ -1,0 +1,7 @@
+// Stands in for the Unity engine (not rebuilt here): an editor attribute, which does nothing here.
+using System;
+
+namespace UnityEngine
+{
+    public class SpaceAttribute : Attribute { public SpaceAttribute(float height) { } }
+}
