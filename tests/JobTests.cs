@@ -27,7 +27,7 @@ public class JobTests
     [Fact]
     public void ProgressAndLanguageAreSavedAndComeBack()
     {
-        var first = new Play(null, s => s.m_AchivmentsStatus[Spanish / 27 * 13 + 8] = true);
+        var first = new Play(null, s => s.m_AchivmentsStatus[13 + 8] = true);
         Assert.Contains("game saved", first.Do("tap A", "tap PhotoBtn", "tap ShootBtn", "wait 1.2"));
         Assert.Contains("application quits", first.Do("tap LangBtn", "tap BackActivity", "key escape", "key escape"));
         first.Dispose();

@@ -117,8 +117,11 @@ public class Play : System.IDisposable
     public bool FindBeetle()
     {
         foreach (var badge in "ABCDEFGHIJKLMNOPQRSTUVWXYZ[")
-            if (Do("tap " + badge) != null && Shown("Beetle"))
+        {
+            Do("tap " + badge);
+            if (Shown("Beetle"))
                 return true;
+        }
         return false;
     }
 
