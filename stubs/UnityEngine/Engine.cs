@@ -81,7 +81,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
-            Time.deltaTime = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
+            Time.deltaTime = 1f / FrameRate;
             Time.time += Time.deltaTime;
             foreach (var b in behaviours.ToArray())
             {
@@ -131,9 +131,17 @@ namespace UnityEngine
         /// </summary>
         public static void Run(float seconds)
         {
-            int frames = (int)Math.Round(seconds * (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60));
+            int frames = (int)Math.Round(seconds * FrameRate);
             for (int i = 0; i < frames; i++)
                 Frame();
+        }
+
+        /// <summary>
+        /// The rate the game sets, else the engine's default of 60.
+        /// </summary>
+        static int FrameRate
+        {
+            get { return Application.targetFrameRate > 0 ? Application.targetFrameRate : 60; }
         }
 
         internal static void Schedule(MonoBehaviour owner, string method, UnityAction action, float delay, float repeat)
