@@ -101,6 +101,11 @@ public class JobTests
             Assert.Contains("ad: banner hidden", play.Do("tap BackActivity"));
             Assert.Contains("ad: interstitial closed", play.Do("tap NextBtn"));
             Assert.Equal("B capital", Play.Sprite("LetterImage"));
+            // Main.Start listens for the banner after asking for it: the load still reaches it.
+            play.Do("tap TraceBtn");
+            SAdsManager.GetInstance().m_BannerReady = null;
+            GameObject.Find("Canvas").SendMessage("Start");
+            Assert.Contains("ad: banner shown", play.Do("wait 0.1"));
         }
         using (var play = new Play(null, s => s.m_IsGameBought = true))
         {
@@ -241,6 +246,7 @@ public class JobTests
             Assert.Contains("sound: beetle achievement", play.Do("tap Beetle"));
             Assert.Equal("Escarabajo dorado", Play.Text("AchievementTitle"));
             Assert.Equal("chip GOLDEN on", Play.Sprite("AchievementChip"));
+            Assert.Equal(new Vector2(10, 28), Play.Get<RectTransform>("AchievementChip").anchoredPosition);
             Assert.False(Play.Shown("AchievementParticles"));
             Assert.Contains("sound: beetle found (es)", play.Do("wait 2.1"));
             Assert.True(Play.Shown("AchievementParticles"));

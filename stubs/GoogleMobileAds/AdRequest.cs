@@ -1,5 +1,6 @@
-// Stands in for the Google Mobile Ads service (not rebuilt here): an ad loads at once; the banner is
-// printed as it shows and hides; a shown interstitial closes at once and says so by its event.
+// Stands in for the Google Mobile Ads service (not rebuilt here): the banner loads on the engine's
+// next frame, the interstitial at once; the banner is printed as it shows and hides; a shown
+// interstitial closes at once and says so by its event.
 using System;
 using UnityEngine;
 

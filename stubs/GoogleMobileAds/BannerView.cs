@@ -1,5 +1,6 @@
-// Stands in for the Google Mobile Ads service (not rebuilt here): an ad loads at once; the banner is
-// printed as it shows and hides; a shown interstitial closes at once and says so by its event.
+// Stands in for the Google Mobile Ads service (not rebuilt here): the banner loads on the engine's
+// next frame, the interstitial at once; the banner is printed as it shows and hides; a shown
+// interstitial closes at once and says so by its event.
 using System;
 using UnityEngine;
 
@@ -18,10 +19,16 @@ namespace GoogleMobileAds.Api
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
 
+        /// <summary>
+        /// Raises the loaded event on the next frame, never during the call, as the service does.
+        /// </summary>
         public void LoadAd(AdRequest request)
         {
-            if (OnAdLoaded != null)
-                OnAdLoaded(this, EventArgs.Empty);
+            Engine.Schedule(null, null, () =>
+            {
+                if (OnAdLoaded != null)
+                    OnAdLoaded(this, EventArgs.Empty);
+            }, Time.deltaTime, -1);
         }
 
         public void Show()

@@ -9,5 +9,13 @@ namespace UnityEngine.UI
         public Color color = Color.white;
 
         public virtual void SetAllDirty() { }
+
+        /// <summary>
+        /// As on the engine, a graphic marks itself dirty when enabled, after its Awake.
+        /// </summary>
+        protected virtual void OnEnable()
+        {
+            SetAllDirty();
+        }
     }
 }
