@@ -296,6 +296,7 @@ public class Scenes
         painter.LetterStep.AddListener(pencil.Play);
         game.CapCompleted.AddListener(page.CapLetterEnded);
         game.ActivityCompleted.AddListener(() => page.ActivityCompleted(0));
+        game.ActivityCompleted.AddListener(() => game.LetterFilled.gameObject.SetActive(true));
         var editor = game.gameObject.AddComponent<LettersEditor>();
         editor.letterGame = game;
         editor.letterTraceRenderer = painter.TracesRenderer[0];

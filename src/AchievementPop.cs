@@ -38,8 +38,7 @@ public class AchievementPop : MonoBehaviour
         CapImage.overrideSprite = chips.data[chipIndex].Active;
         CapParticles.SetActive(false);
 
-        // Particles start after a 2-second delay; Close does not cancel this Invoke, so a quick
-        // close followed by a reopen can re-enable them early.
+        // Particles start after a 2-second delay; Close cancels it.
         Invoke("ActivePS", 2.0f);
 
         this.gameObject.SetActive(true);
@@ -57,6 +56,7 @@ public class AchievementPop : MonoBehaviour
 
     public void Close()
     {
+        CancelInvoke();
         CapParticles.SetActive(false);
         this.gameObject.SetActive(false);
     }

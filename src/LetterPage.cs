@@ -77,9 +77,7 @@ public class LetterPage : MonoBehaviour
     }
 
     public void StartBeattle(){
-        if(_isBeattle){
-             beattleObject.SetActive(true);
-        }
+        beattleObject.SetActive(_isBeattle);
     }
 
     public void SetLetter(int index){
@@ -386,12 +384,10 @@ public class LetterPage : MonoBehaviour
             }
         }
 
-        // Badge 3 of this language block. It is queued and also announced at once, so the later
-        // popup call announces it again.
+        // Badge 3 of this language block, queued for the popup.
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+3 ]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+3 ] = true;
             AchievementsQueue.Enqueue(3);
-            UnlockBeattle.Invoke(3);
         }
 
 
@@ -415,7 +411,6 @@ public class LetterPage : MonoBehaviour
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+1 ]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+1 ] = true;
             AchievementsQueue.Enqueue(1);
-            UnlockBeattle.Invoke((1));
         }
 
     }
@@ -436,7 +431,6 @@ public class LetterPage : MonoBehaviour
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+2 ]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+2 ] = true;
             AchievementsQueue.Enqueue(2);
-            UnlockBeattle.Invoke((2));
         }
         
     }
@@ -457,7 +451,6 @@ public class LetterPage : MonoBehaviour
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13 ]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13 ] = true;
             AchievementsQueue.Enqueue(0);
-            UnlockBeattle.Invoke((0));
         }
         
     }
@@ -478,7 +471,6 @@ public class LetterPage : MonoBehaviour
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13 +4 ]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+4 ] = true;
             AchievementsQueue.Enqueue(4);
-            UnlockBeattle.Invoke((4));
         }
         
     }

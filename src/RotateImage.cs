@@ -38,11 +38,11 @@ public class RotateImage : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
     public void RandomizeAngles()
     {
-        // Random start angles lie between 10 and 360, so no ring begins inside the 10-degree snap
+        // Random start angles lie between 10 and 350, so no ring begins inside the 10-degree snap
         // zone and a fresh puzzle is never already solved.
-        InnerCircle.eulerAngles = new Vector3 (InnerCircle.eulerAngles.x, InnerCircle.eulerAngles.y, UnityEngine.Random.Range(10.0f,360.0f));
-        MidCircle.eulerAngles = new Vector3 (MidCircle.eulerAngles.x, MidCircle.eulerAngles.y, UnityEngine.Random.Range(10.0f,360.0f));
-        OuterCircle.eulerAngles = new Vector3 (OuterCircle.eulerAngles.x, OuterCircle.eulerAngles.y, UnityEngine.Random.Range(10.0f,360.0f));
+        InnerCircle.eulerAngles = new Vector3 (InnerCircle.eulerAngles.x, InnerCircle.eulerAngles.y, UnityEngine.Random.Range(10.0f,350.0f));
+        MidCircle.eulerAngles = new Vector3 (MidCircle.eulerAngles.x, MidCircle.eulerAngles.y, UnityEngine.Random.Range(10.0f,350.0f));
+        OuterCircle.eulerAngles = new Vector3 (OuterCircle.eulerAngles.x, OuterCircle.eulerAngles.y, UnityEngine.Random.Range(10.0f,350.0f));
     }
 
     // This function is called when the user clicks on the circle

@@ -168,6 +168,7 @@ public class JobTests
             play.TraceLetter();
             Assert.Equal("A lowercase", Play.Sprite("TraceLetter"));
             Assert.False(Play.Shown("Cursor"));
+            Assert.True(Play.Shown("TraceFilled"));
             Assert.Equal(SGamePackageSave.PageStatus.TRACE, Play.Save.m_PageStatus[Spanish + A]);
             Assert.Contains("sound: win", play.Do("wait 1.1"));
         }
@@ -264,6 +265,10 @@ public class JobTests
         using (var play = new Play())
         {
             Assert.True(play.FindBeetle());
+            char hides = (char)('A' + SPermanetVariables.LetterIndex);
+            play.Do("tap " + (hides == 'A' ? 'B' : 'A'));
+            Assert.False(Play.Shown("Beetle"));
+            play.Do("tap " + hides);
             Vector3 from = Play.Get<Transform>("Beetle").position;
             float heading = Play.Get<Transform>("Beetle").eulerAngles.z;
             play.Do("wait 5.5");
@@ -343,6 +348,7 @@ public class JobTests
             play.Do("tap Beetle", "tap AchievementClose");
             Assert.Equal(new Vector2(10, 44), Play.Get<RectTransform>("AchievementChip").anchoredPosition);
             Assert.Equal(new Vector2(180, 180), Play.Get<RectTransform>("AchievementChip").sizeDelta);
+            Assert.Single(play.Do("wait 2.5").Split('\n'), line => line.Contains("beetle found"));
         }
     }
 

@@ -46,6 +46,7 @@ public class RuleTests
             Play.Save.m_IsEnglishMode = true;
             page.CheckAllFlagsAchivement();
             Assert.True(got[0]);
+            Assert.False(Play.Shown("Achievement"));
 
             page.AchivementCompleted(8);
             page.AchivementCompleted(9);
@@ -133,6 +134,8 @@ public class RuleTests
             Assert.Contains("sound: magnet clack", play.Do("drag Puzzle 25,0 " + Play.Points(new Vector2(25 * (float)System.Math.Cos(a), 25 * (float)System.Math.Sin(a)))));
             Assert.Equal(0, Play.Get<Transform>("Inner").localEulerAngles.z);
             Assert.Equal((SGamePackageSave.PageStatus)0, Play.Save.m_PageStatus[27]);
+            var rings = Play.Get<RotateImage>("Puzzle");
+            Assert.All(Enumerable.Range(0, 1000), i => { rings.RandomizeAngles(); Assert.InRange(Play.Get<Transform>("Outer").localEulerAngles.z, 10, 350); });
         }
     }
 
