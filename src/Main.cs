@@ -25,8 +25,7 @@ public class Main : MonoBehaviour {
         Root.OnCompleted.AddListener(PageChanged);
 		HorizontalRoot.EndPageChange += PageChanged;
         
-        // The static event is never unsubscribed in OnDestroy, so a reload would leave handlers
-        // pointing at the destroyed Main.
+        // The static event and the ad manager's events are unsubscribed in OnDestroy.
         IAPControl.GameIsBought += GameIsBought;
 
 		// Setup Lang		
@@ -56,6 +55,9 @@ public class Main : MonoBehaviour {
     void OnDestroy()
     {
         Root.OnCompleted.RemoveListener(PageChanged);
+        IAPControl.GameIsBought -= GameIsBought;
+        SAdsManager.GetInstance().m_BannerReady -= PageChanged;
+        SAdsManager.GetInstance().m_InterstitialClose -= ClosedInterstitial;
     }
 
 	public void ChangeLanguage()

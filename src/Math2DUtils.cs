@@ -38,6 +38,7 @@ public class Math2DUtils
 	    Vector2 v = pnt - start;
 	    float d = Vector3.Dot(v, line);
 	    d = Mathf.Clamp(d, 0f, len);
-	    return d/len;
+	    // A zero-length segment gives 0, its start.
+	    return len > 0 ? d/len : 0f;
 	}
 }

@@ -70,6 +70,10 @@ public class PacketImage : Image
     protected override void OnDidApplyAnimationProperties()
     {
         base.OnDidApplyAnimationProperties();
+        if (!this.sprite)
+        {
+            return;
+        }
         if (isTexturePackerReplace)
         {
             if (spriteSourceSize.ContainsKey(this.sprite.name.ToString()))
@@ -97,6 +101,10 @@ public class PacketImage : Image
     public override void SetAllDirty()
     {
         base.SetAllDirty();
+        if (!this.overrideSprite)
+        {
+            return;
+        }
         if (isTexturePackerReplace)
         {
             // overrideSprite is the sprite actually drawn, so the lookup follows any override.

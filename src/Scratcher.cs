@@ -47,6 +47,12 @@ public class Scratcher : MonoBehaviour
         // height can make this count differ slightly from width times height of the texture.
         this.TotalPixels = Mathf.FloorToInt(rectTransform.rect.width * rectTransform.rect.height);
         this.showedPixels = 0;     
+        if (scratch)
+        {
+            // The previous card's texture and sprite are released before new ones are made.
+            Destroy(GetComponent<Image>().sprite);
+            Destroy(scratch);
+        }
         Color32[] pixels = new Color32[TotalPixels];
         for (int i = 0; i < pixels.Length; i++)
         {

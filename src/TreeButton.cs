@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 /// Transparent hit area that swaps Normal and Pressed objects on press and release.
 /// </summary>
 [RequireComponent(typeof(Image))]
-public class TreeButton : MonoBehaviour, IPointerClickHandler, IPointerDownHandler
+public class TreeButton : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler
 {
     public GameObject Normal;
     public GameObject Pressed;
@@ -38,5 +38,11 @@ public class TreeButton : MonoBehaviour, IPointerClickHandler, IPointerDownHandl
     {
         Normal.SetActive(false);
         Pressed.SetActive(true);
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        Normal.SetActive(true);
+        Pressed.SetActive(false);
     }
 }

@@ -3,10 +3,10 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// Sprite-swapping toggle with an optional pressed sprite shown between pointer down and click.
+/// Sprite-swapping toggle with an optional pressed sprite shown between pointer down and up.
 /// </summary>
 [RequireComponent(typeof(Image))]
-public class ZToggle : MonoBehaviour, IPointerClickHandler, IPointerDownHandler 
+public class ZToggle : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler
 {
     public bool isOn;
     public Sprite OnSprite;
@@ -34,6 +34,11 @@ public class ZToggle : MonoBehaviour, IPointerClickHandler, IPointerDownHandler
     {
 		if (PressedSprite != null)
 			_target.overrideSprite = PressedSprite;
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        Setup();
     }
 
 

@@ -341,6 +341,9 @@ public class JobTests
             Assert.Equal(reel, Play.Get<Transform>("ReelR").localEulerAngles.z, 0);
             Play.Get<ZToggle>("LangBtn").OnPointerDown(null);
             Assert.Equal("language button pressed", Play.Sprite("LangBtn"));
+            // Pressed, then dragged off before release: no click, the toggle's sprite comes back.
+            play.Do("drag LangBtn 0,0 300,0");
+            Assert.Equal("spanish button", Play.Sprite("LangBtn"));
         }
         using (var play = new Play(null, s => s.m_AchivmentsStatus[8] = s.m_AchivmentsStatus[9] = s.m_AchivmentsStatus[10] = true))
         {
@@ -348,6 +351,7 @@ public class JobTests
             play.Do("tap Beetle", "tap AchievementClose");
             Assert.Equal(new Vector2(10, 44), Play.Get<RectTransform>("AchievementChip").anchoredPosition);
             Assert.Equal(new Vector2(180, 180), Play.Get<RectTransform>("AchievementChip").sizeDelta);
+            Assert.Null(Record.Exception(() => Play.Get<PacketImage>("AchievementChip").overrideSprite = null));
             Assert.Single(play.Do("wait 2.5").Split('\n'), line => line.Contains("beetle found"));
         }
     }
