@@ -38,10 +38,10 @@ public class FlagCtrl : MonoBehaviour
 	void Setup()
 	{
 		int lang = SGamePackageSave.GetInstance().m_IsEnglishMode ? 0 : 1;
-		bool paster = (SGamePackageSave.GetInstance().m_PageStatus[27*lang + LetterIndex] & SGamePackageSave.PageStatus.FLAGS) != 0;
+		bool earned = (SGamePackageSave.GetInstance().m_PageStatus[27*lang + LetterIndex] & SGamePackageSave.PageStatus.FLAGS) != 0;
 		Check.SetActive(false);
 
-		if (paster) Check.SetActive(true);
+		if (earned) Check.SetActive(true);
 	}
 
 	void GotoLetter()

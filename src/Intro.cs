@@ -42,12 +42,12 @@ public class Intro : MonoBehaviour {
 		StartCoroutine (AsynchronousLoad(1));
 	}
 
-    IEnumerator AsynchronousLoad(int _story_idx)
+    IEnumerator AsynchronousLoad(int sceneIndex)
     {
         // Waiting one frame lets the caller finish before the scene load begins.
         yield return null;
 
-        AsyncOperation ao = SceneManager.LoadSceneAsync(_story_idx);
+        AsyncOperation ao = SceneManager.LoadSceneAsync(sceneIndex);
         ao.allowSceneActivation = false;
 
         while (!ao.isDone)

@@ -52,7 +52,7 @@ public class LetterPage : MonoBehaviour
     /// Id of the activity now open, or -1 when none is open. A repeat start of the same id is
     /// ignored.
     /// </summary>
-    private int LastEndedActivityId = -1;
+    private int OpenActivityId = -1;
 
     private int _currentLetterIndex;
 
@@ -242,18 +242,18 @@ public class LetterPage : MonoBehaviour
         
         // Starting the activity that is already open does nothing, so the cursor is not activated
         // twice.
-        if(LastEndedActivityId == id){return;}
+        if(OpenActivityId == id){return;}
 
         if(id == 0)
             LetterCursor.SetActive(true);
 
 
-        LastEndedActivityId = id;
+        OpenActivityId = id;
     }
 
     public void BackFromActivity(){
         
-        if(LastEndedActivityId != -1){
+        if(OpenActivityId != -1){
             if(LetterPS != null ){
                 LetterPS.SetActive(false);
             }
@@ -267,7 +267,7 @@ public class LetterPage : MonoBehaviour
             }
 
             // Plays the reverse animation of the activity being closed.
-            switch(LastEndedActivityId){
+            switch(OpenActivityId){
             case 0: _animator.Play("Trace Inv");
             break;
             case 1: _animator.Play("Circular Inv");
@@ -280,7 +280,7 @@ public class LetterPage : MonoBehaviour
             break;
             }
 
-            LastEndedActivityId = -1;
+            OpenActivityId = -1;
         }
 
         BackActivityBtn.SetActive(false);
@@ -486,7 +486,7 @@ public class LetterPage : MonoBehaviour
         }
 
         // Slot 5 for English and 6 for Spanish, mirrored 13 slots higher.
-        System.Int32 index = 5+language;
+        int index = 5+language;
 
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[index]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[index] = true;

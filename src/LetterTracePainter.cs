@@ -67,14 +67,14 @@ public class LetterTracePainter : MonoBehaviour
             var points =  TracesRenderer[CurrentTrace].PointsToDraw();
 
             int MinTraceDrawIndex = -1;
-            float MinTraceDectedDistance = float.MaxValue;
+            float MinTraceDetectedDistance = float.MaxValue;
 
             for (int i = 0; i < points.Length; i++)
             {
                 var vec= p-points[i];
-                if(vec.magnitude < MinTraceDectedDistance){
+                if(vec.magnitude < MinTraceDetectedDistance){
                     MinTraceDrawIndex = i;
-                    MinTraceDectedDistance = vec.magnitude;
+                    MinTraceDetectedDistance = vec.magnitude;
                 }
             }
 

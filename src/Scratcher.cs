@@ -88,10 +88,10 @@ public class Scratcher : MonoBehaviour
                 // Convert the clicked point to a point relative to the RectTransform
                 Vector2 currentPoint;
                 RectTransformUtility.ScreenPointToLocalPointInRectangle(rectTransform, Input.mousePosition, parentCanvas.worldCamera, out currentPoint);
-                Vector2 normilzedPoint = Rect.PointToNormalized(rectTransform.rect, currentPoint);
+                Vector2 normalizedPoint = Rect.PointToNormalized(rectTransform.rect, currentPoint);
                 // Maps the local point into texel space: the centre of a 300x200 rect gives the
                 // pivot (150, 100).
-                Vector2 pivot = new Vector2(normilzedPoint.x * scratch.width, normilzedPoint.y * scratch.height);
+                Vector2 pivot = new Vector2(normalizedPoint.x * scratch.width, normalizedPoint.y * scratch.height);
 
                 AlphaBlend(cursor, pivot, scratch);
 
@@ -137,25 +137,23 @@ public class Scratcher : MonoBehaviour
             bottom = aBottom.height - aTop.height;
         
         
-        Color[] topPixels = aBottom.GetPixels(left, bottom, width, height); 
-        Color[] bottomPixels = aTop.GetPixels(); 
+        Color[] bottomPixels = aBottom.GetPixels(left, bottom, width, height); 
+        Color[] topPixels = aTop.GetPixels(); 
         
-        int count = topPixels.Length;
+        int count = bottomPixels.Length;
         Color[] newPixels = new Color[count];
         for (int i = 0; i < count; i++) {
             
-            Color topPixel = topPixels[i];
             Color bottomPixel = bottomPixels[i];
+            Color topPixel = topPixels[i];
             // Only opaque brush texels overwrite; transparent ones keep what is already painted.
-            // Note the names are swapped: topPixels holds the card and bottomPixels holds the
-            // brush.
-            Color newPixel = bottomPixel.a == 0 ? topPixel : bottomPixel;
+            Color newPixel = topPixel.a == 0 ? bottomPixel : topPixel;
             newPixels[i] = newPixel;
             
             // A pixel counts only when it goes from fully transparent to fully opaque, so
             // repainting is not counted twice, and partly transparent brush texels are never
             // counted.
-            if (topPixel.a == 0 && bottomPixel.a == 1)
+            if (bottomPixel.a == 0 && topPixel.a == 1)
             {
                 showedPixels++;
             }

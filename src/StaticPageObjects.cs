@@ -81,8 +81,8 @@ public class StaticPageObjects : MonoBehaviour
 		int lang = SGamePackageSave.GetInstance().m_IsEnglishMode ? 0 : 1;
 		LettersData.Letter letter = data.Data[index];
 		// Progress flags are stored as 27 slots per language, so Spanish letter 3 reads entry 30.
-		bool ensabled = (SGamePackageSave.GetInstance().m_PageStatus[27*lang + index] & SGamePackageSave.PageStatus.TRACE) != 0;
-		LetterImage.overrideSprite = ensabled ? letter.LetterCapFillImage : letter.LetterCapImage;
+		bool enabled = (SGamePackageSave.GetInstance().m_PageStatus[27*lang + index] & SGamePackageSave.PageStatus.TRACE) != 0;
+		LetterImage.overrideSprite = enabled ? letter.LetterCapFillImage : letter.LetterCapImage;
 	}
 
 	public void SetupCamera(int index)
@@ -118,7 +118,7 @@ public class StaticPageObjects : MonoBehaviour
 	{
 		int lang = SGamePackageSave.GetInstance().m_IsEnglishMode ? 0 : 1;
 		LettersData.Letter letter = data.Data[index];
-		bool ensabled = (SGamePackageSave.GetInstance().m_PageStatus[27*lang + index] & SGamePackageSave.PageStatus.CIRCULAR) != 0;
-		CircularImage.overrideSprite = ensabled ? letter.page[lang].Circular : HideCircular;
+		bool enabled = (SGamePackageSave.GetInstance().m_PageStatus[27*lang + index] & SGamePackageSave.PageStatus.CIRCULAR) != 0;
+		CircularImage.overrideSprite = enabled ? letter.page[lang].Circular : HideCircular;
 	}
 }
