@@ -24,7 +24,7 @@ public class AchievementPop : MonoBehaviour
 
         // Indexes 7 to 11 are the gem and beetle chips in BadgetControl.Achivements; they get
         // sound 7 and the extra discovery sound.
-        if (chipIndex >= 7 && chipIndex <= 11)
+        if (chipIndex >= (int)BadgetControl.Achivements.GOLDEN && chipIndex <= (int)BadgetControl.Achivements.ALL_BEATLES)
         {
             MainSound.Play(7);
         }
@@ -46,7 +46,7 @@ public class AchievementPop : MonoBehaviour
 
     void ActivePS()
     {
-        if (_achievement >= 7 && _achievement <= 11)
+        if (_achievement >= (int)BadgetControl.Achivements.GOLDEN && _achievement <= (int)BadgetControl.Achivements.ALL_BEATLES)
         {
             this.BeeatleDiscover.Play();
         }

@@ -107,7 +107,7 @@ public class BadgetControl : MonoBehaviour
 
             Image tempBadgeImage = tempBadge.transform.GetChild(0).gameObject.GetComponent<Image>();
 
-            bool unlocked = SGamePackageSave.GetInstance().m_AchivmentsStatus[13 * lang + index];
+            bool unlocked = SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)Achivements.SIZE * lang + index];
             tempBadgeImage.overrideSprite = unlocked ? chip.Active : chip.Inactive;
 
             achivements.Add(tempBadge);
@@ -123,7 +123,7 @@ public class BadgetControl : MonoBehaviour
         var lang = SGamePackageSave.GetInstance().m_IsEnglishMode ? 0 : 1;
         
         // The beetle on a letter page depends on the GOLDEN chip (offset 7), not on ALL_BEATLES.
-        var beattleChipWasUnlocked = SGamePackageSave.GetInstance().m_AchivmentsStatus[13 * lang + (int)Achivements.GOLDEN];
+        var beattleChipWasUnlocked = SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)Achivements.SIZE * lang + (int)Achivements.GOLDEN];
 
         page._isBeattle = index == beattleLetter && beattleChipWasUnlocked == false;
         
@@ -181,7 +181,7 @@ public class BadgetControl : MonoBehaviour
 
             Image tempBadgeImage = tempBadge.transform.GetChild(0).gameObject.GetComponent<Image>();
 
-            bool unlocked = SGamePackageSave.GetInstance().m_AchivmentsStatus[13 * lang + index];
+            bool unlocked = SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)Achivements.SIZE * lang + index];
             tempBadgeImage.overrideSprite = unlocked ? chip.Active : chip.Inactive;            
         }
     }

@@ -27,11 +27,11 @@ public class CameraCtrl : MonoBehaviour
 
         // The hidden photo bonus is offered only while this language's slot 8 is still unset; each
         // language owns a block of 13 slots.
-        var notFound = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+8 ];
+        var notFound = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ESMERALD ];
 
         // About a 5% chance per opening, and only while this language's photo badge (slot 4) is
         // not yet earned.
-        _isBettle = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+4 ] && Random.Range(0,100) < 5 && notFound;
+        _isBettle = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_PHOTOS ] && Random.Range(0,100) < 5 && notFound;
 
         Photo.overrideSprite = _isBettle? Beattle : data.Data[index].page[language].Photo ;
 

@@ -27,11 +27,11 @@ public class CiclePuzzle : MonoBehaviour
     public void Setup(int index){
         int language = SGamePackageSave.GetInstance().m_IsEnglishMode?0:1;
         // The hidden puzzle bonus is offered only while this language's slot 9 is unset.
-        bool notFound = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+9 ];
+        bool notFound = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.RUBI ];
 
         // About a 5% chance, and only while this language's circular badge (slot 1) is not yet
         // earned.
-        _isBettle = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+1 ] && Random.Range(0,100) < 5 && notFound;
+        _isBettle = !SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_PUZZLES ] && Random.Range(0,100) < 5 && notFound;
 
         foreach (var item in PuzzleImages)
         {

@@ -350,7 +350,7 @@ public class LetterPage : MonoBehaviour
         // one is queued once only.
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[id]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[id] = true;
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[13+id] = true ;
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.SIZE+id] = true ;
 
             AchievementsQueue.Enqueue(id);
             // Checked before the popup so a completed hidden set queues its own reward behind this
@@ -385,9 +385,9 @@ public class LetterPage : MonoBehaviour
         }
 
         // Badge 3 of this language block, queued for the popup.
-        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+3 ]){
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+3 ] = true;
-            AchievementsQueue.Enqueue(3);
+        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_TRACES ]){
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_TRACES ] = true;
+            AchievementsQueue.Enqueue((int)BadgetControl.Achivements.ALL_TRACES);
         }
 
 
@@ -408,9 +408,9 @@ public class LetterPage : MonoBehaviour
         }
 
         // Circular badge is slot 1 of the language block.
-        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+1 ]){
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+1 ] = true;
-            AchievementsQueue.Enqueue(1);
+        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_PUZZLES ]){
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_PUZZLES ] = true;
+            AchievementsQueue.Enqueue((int)BadgetControl.Achivements.ALL_PUZZLES);
         }
 
     }
@@ -428,9 +428,9 @@ public class LetterPage : MonoBehaviour
         }
 
         // Audio badge is slot 2 of the language block.
-        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+2 ]){
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+2 ] = true;
-            AchievementsQueue.Enqueue(2);
+        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_RECORD ]){
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_RECORD ] = true;
+            AchievementsQueue.Enqueue((int)BadgetControl.Achivements.ALL_RECORD);
         }
         
     }
@@ -448,9 +448,9 @@ public class LetterPage : MonoBehaviour
         }
 
         // Flags badge is slot 0 of the language block.
-        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13 ]){
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13 ] = true;
-            AchievementsQueue.Enqueue(0);
+        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE ]){
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE ] = true;
+            AchievementsQueue.Enqueue((int)BadgetControl.Achivements.ALL_FLAGS);
         }
         
     }
@@ -468,9 +468,9 @@ public class LetterPage : MonoBehaviour
         }
 
         // Photo badge is slot 4 of the language block.
-        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13 +4 ]){
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*13+4 ] = true;
-            AchievementsQueue.Enqueue(4);
+        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_PHOTOS ]){
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[ language*(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_PHOTOS ] = true;
+            AchievementsQueue.Enqueue((int)BadgetControl.Achivements.ALL_PHOTOS);
         }
         
     }
@@ -478,50 +478,50 @@ public class LetterPage : MonoBehaviour
     public void CheckLanguageAchivement(){
         var language = SGamePackageSave.GetInstance().m_IsEnglishMode?0:1;
         // Needs all five activity badges (slots 0 to 4) of the current language.
-        for (int i = 0; i <= 4; i++)
+        for (int i = 0; i <= (int)BadgetControl.Achivements.ALL_PHOTOS; i++)
         {
-            if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[language*13 + i]){
+            if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[language*(int)BadgetControl.Achivements.SIZE + i]){
                 return;
             }
         }
 
         // Slot 5 for English and 6 for Spanish, mirrored 13 slots higher.
-        int index = 5+language;
+        int index = (int)BadgetControl.Achivements.ALL_ENGLISH+language;
 
         if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[index]){
             SGamePackageSave.GetInstance().m_AchivmentsStatus[index] = true;
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[13+index] = true;
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.SIZE+index] = true;
             AchievementsQueue.Enqueue(index);
         }
     }
 
     public void CheckAllBeatlesAchivement(){
         // Slots 7 to 10 hold the hidden achievements; all four grant slot 11, mirrored at 24.
-        for (int i = 7; i < 11; i++)
+        for (int i = (int)BadgetControl.Achivements.GOLDEN; i < (int)BadgetControl.Achivements.ALL_BEATLES; i++)
         {
             if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[i])
                 return;
         }
 
-        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[11]){
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[11] = true;
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[24] = true;
-            AchievementsQueue.Enqueue(11);
+        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.ALL_BEATLES]){
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.ALL_BEATLES] = true;
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_BEATLES] = true;
+            AchievementsQueue.Enqueue((int)BadgetControl.Achivements.ALL_BEATLES);
         }
     }
 
     public void CheckAllAchivement(){
         // Slots 0 to 11 all set grant slot 12, mirrored at 25.
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < (int)BadgetControl.Achivements.ALL_ACHIVEMENTS; i++)
         {
             if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[i])
                 return;
         }
 
-        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[12]){
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[12] = true;
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[25] = true;
-            AchievementsQueue.Enqueue(12);
+        if(!SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.ALL_ACHIVEMENTS]){
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.ALL_ACHIVEMENTS] = true;
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.SIZE+(int)BadgetControl.Achivements.ALL_ACHIVEMENTS] = true;
+            AchievementsQueue.Enqueue((int)BadgetControl.Achivements.ALL_ACHIVEMENTS);
         }
     }
 

@@ -83,7 +83,7 @@ public class Main : MonoBehaviour {
             if (this._mapMode)
             {
                 // if we are in map mode rollback to level mode
-                Root.ReverseTween(0);
+                Root.ReverseTween((int)RootMover.Directions.DIR_UP);
                 this._mapMode = false;
             }
             else if (HorizontalRoot.GetPage() == HorizontalRoot.startingPage)

@@ -41,8 +41,8 @@ public class ScratchGame : MonoBehaviour {
         // Achievement flags are stored in blocks of 13 per language. The beetle appears with a 10%
         // chance, only while that language's ALL_FLAGS (offset 0) and ZAFIR (offset 10) flags are
         // both still false.
-        _isBettle = !SGamePackageSave.GetInstance().m_AchivmentsStatus[13 * lang] && UnityEngine.Random.Range(0, 100) < 10 && 
-            SGamePackageSave.GetInstance().m_AchivmentsStatus[13 * lang + 10] == false;
+        _isBettle = !SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.SIZE * lang] && UnityEngine.Random.Range(0, 100) < 10 && 
+            SGamePackageSave.GetInstance().m_AchivmentsStatus[(int)BadgetControl.Achivements.SIZE * lang + (int)BadgetControl.Achivements.ZAFIR] == false;
 
         image.overrideSprite = _isBettle ? Beattle : data.Data[index].page[lang].Flag;
 
